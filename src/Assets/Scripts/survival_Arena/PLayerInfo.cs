@@ -1,0 +1,5 @@
+public class PLayerInfo
+{
+    // The game mode: 1 is arcade, anything else classic.
+    public static int MODE;
+}
