@@ -72,7 +72,6 @@ public class NativeShare : MonoBehaviour {
 
 // Get to our image
 AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-        AndroidJavaClass fileClass = new AndroidJavaClass("java.io.File");
         AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", imagePath);
         AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);
         bool fileExist = fileObject.Call<bool>("exists");
